@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CharacterMotorSliding
+ {
+	/// <summary>
+	/// Serializable, so it shows as a nested block in the Inspector.
+	/// </summary>
+	public bool enabled= true;
+	public float slidingSpeed= 15;
+	public float sidewaysControl= 1.0f;
+	public float speedControl= 0.4f;
+}
