@@ -144,7 +144,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
 		// labels
 		//-------------------------------------------
 		GUI.Label(musicLabelSize,"MUSIC" ,musicLabelStyle);
-		GUI.Label(fxLabelSize,"SOUNDS FX" ,musicLabelStyle);
+		GUI.Label(fxLabelSize,"SOUNDS FX" ,fxLabelStyle);
 		
 		GUI.matrix = svMat; // restore matrix before returning
 	}

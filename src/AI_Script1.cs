@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class AI_Script1 : AI_Script {
+}
