@@ -51,8 +51,8 @@ public class RaceTests : GameTest
 	[Fact]
 	public void CheckPointsCountOnlyInOrderAndLapsAfterTheLast()
 	{
-		var names = new[] { "checkPoint10", "checkPoint2", "checkPoint1" }.Select(n => new GameObject(n)).ToArray();
-		Assert.Equal(new[] { "checkPoint1", "checkPoint2", "checkPoint10" }, SortingGO_Script.SortArray(names).Select(g => g.name));
+		var checkPoints = new[] { "checkPoint10", "checkPoint2", "checkPoint1" }.Select(n => new GameObject(n)).ToArray();
+		Assert.Equal(new[] { "checkPoint1", "checkPoint2", "checkPoint10" }, SortingGO_Script.SortArray(checkPoints).Select(g => g.name));
 
 		Pass("Enemy_AICar03", 2);
 		Assert.Equal(0, carsController_Script.enemy3_checkPoint);
