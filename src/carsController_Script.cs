@@ -314,25 +314,25 @@ public class carsController_Script : MonoBehaviour {
 		int fifth = (int) positionArray[0];
 		
 		
-        // Comparisons are strict. If the player ties an enemy's score, no branch matches, and the
-        // previous text and saved position stay. The saved position is written every frame.
-        if (player_Postion > first) {
+        // A player who ties an enemy's score takes the better place. The saved position is
+        // written every frame.
+        if (player_Postion >= first) {
             positionText = "1/6";
             PlayerPrefs.SetInt("PlayerPosition", 1) ;
         }
-        if (player_Postion < first && player_Postion > second) {
+        if (player_Postion < first && player_Postion >= second) {
             positionText = "2/6";
             PlayerPrefs.SetInt("PlayerPosition", 2) ;
         }
-        if (player_Postion < second && player_Postion > third) {
+        if (player_Postion < second && player_Postion >= third) {
             positionText = "3/6";
             PlayerPrefs.SetInt("PlayerPosition", 3) ;
         }
-        if (player_Postion < third && player_Postion > fourth) {
+        if (player_Postion < third && player_Postion >= fourth) {
             positionText = "4/6";
             PlayerPrefs.SetInt("PlayerPosition", 4) ;
         }
-        if (player_Postion < fourth && player_Postion > fifth) {
+        if (player_Postion < fourth && player_Postion >= fifth) {
             positionText = "5/6";
             PlayerPrefs.SetInt("PlayerPosition", 5) ;
         }
