@@ -78,7 +78,7 @@ public class MainMenuController_Script : MonoBehaviour {
 		
 		
 		// Background covers the whole authored area, so all Rects below use 1024x768 units.
-		GUI.Box(new Rect(0, 0, 1024, 768), "" , bgLayerStyle);
+		GUI.Box(new Rect(0, 0, originalWidth, originalHeight), "" , bgLayerStyle);
 		
 		
 		//ALL BUTTONS GOES HEARE

@@ -85,7 +85,7 @@ public class PauseController_Script : MonoBehaviour {
 			
 			// Set on every paused frame; each exit path below sets it back to 1 before leaving.
 			Time.timeScale = 0;
-			GUI.Box(new Rect(0,0,1024, 768), "" , bgLayerStyle);
+			GUI.Box(new Rect(0,0,originalWidth, originalHeight), "" , bgLayerStyle);
 			GUI.DrawTexture(pauseTextSize, pauseTexture);
 			
 			

@@ -76,7 +76,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
 		
 		//---------------------------------------------
 		//---------------------------------------------
-		GUI.Box(new Rect(0, 0, 1024, 768),"" ,bgLayerStyle );
+		GUI.Box(new Rect(0, 0, originalWidth, originalHeight),"" ,bgLayerStyle );
 		GUI.DrawTexture(settingTextureSize,settingsTexture, ScaleMode.ScaleToFit, true, 0);
 		
 		//---------------------------------------------
