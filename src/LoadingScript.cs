@@ -28,8 +28,7 @@ public class LoadingScript : MonoBehaviour {
 		}
 		
 		// A value outside 1 to 4 leaves loadLevel null before this load.
-		AsyncOperation async = Application.LoadLevelAsync(loadLevel);
-    	yield return async;
+		yield return Application.LoadLevelAsync(loadLevel);
 	
 	}
 	
