@@ -97,7 +97,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
 		GUI.DrawTexture(new Rect(350, 220, 300, 27), progressBarBGTexture);
 		// The bar width, 0 to 300 in steps of 30, is also the stored volume level. That gives 10
 		// steps.
-		GUI.DrawTexture(new Rect(350, 220, (progressBarWidth_Sound), 27), progressBarTexture);
+		GUI.DrawTexture(new Rect(350, 220, progressBarWidth_Sound, 27), progressBarTexture);
 
 		if( GUI.Button(plusButtonSizeOne, "",plusButtonStyle) )
 		{
