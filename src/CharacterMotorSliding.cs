@@ -1,11 +1,11 @@
 using UnityEngine;
 
+/// <summary>
+/// Serializable, so it shows as a nested block in the Inspector.
+/// </summary>
 [System.Serializable]
 public class CharacterMotorSliding
  {
-	/// <summary>
-	/// Serializable, so it shows as a nested block in the Inspector.
-	/// </summary>
 	public bool enabled= true;
 	public float slidingSpeed= 15;
 	public float sidewaysControl= 1.0f;
